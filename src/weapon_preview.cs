@@ -68,6 +68,8 @@ public class weapon_preview : MonoBehaviour
 		// Resetting the field of view here cancels any partial aim zoom before the hip animation
 		// plays.
 		camera.fieldOfView=50;
+		zoomStart=false;
+		zoomIn=true;
 		target.animation.Play("fire");
 		
 		yield return new WaitForSeconds(0.3f);
@@ -82,6 +84,8 @@ public class weapon_preview : MonoBehaviour
 	
 	public virtual void  reload (){
 		camera.fieldOfView=50;
+		zoomStart=false;
+		zoomIn=true;
 		target.animation.Play("reloadStart");
 		target.animation.CrossFade("reloadCycle",0.65f);
 	}
@@ -89,6 +93,8 @@ public class weapon_preview : MonoBehaviour
 	
 	public virtual void  run (){
 		camera.fieldOfView=50;
+		zoomStart=false;
+		zoomIn=true;
 		target.animation.Play("runStart");
 		target.animation.CrossFade("running",0.5f);
 	}
@@ -102,6 +108,7 @@ public class weapon_preview : MonoBehaviour
 			// branch.
 			zoomIn=false;
 			yield return new WaitForSeconds(0.5f);
+			if(zoomIn)yield break;
 			zoomStart=true;
 			animation.Play("camAimIn");
 		}
@@ -116,6 +123,8 @@ public class weapon_preview : MonoBehaviour
 	
 	public virtual IEnumerator  drawholster (){
 		camera.fieldOfView=50;
+		zoomStart=false;
+		zoomIn=true;
 		if(drawed==true) {
 			target.animation.Play("holster");
 			drawed=false;
@@ -139,6 +148,7 @@ public class weapon_preview : MonoBehaviour
 			zoomIn=false;
 			// If already aimed, fires at once; otherwise it aims in first and fires 1.25 s later.
 			yield return new WaitForSeconds(0.5f);
+			if(zoomIn)yield break;
 			zoomStart=true;
 			animation.Play("camAimIn");
 			yield return new WaitForSeconds(0.75f);

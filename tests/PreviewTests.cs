@@ -12,9 +12,10 @@ public class PreviewTests {
 
 	[Fact]
 	public void FireResetsTheZoomAndAlternatesThePumpClips() {
-		Program.preview.camera.fieldOfView = 35;
+		Program.Click("Aim in & out", 35);
 		Program.Click("random fire (3)", 25);
 		Assert.Equal(50, Program.preview.camera.fieldOfView);
+		Assert.True(Program.preview.zoomIn);
 		Assert.Equal("pump1", weapon.playing);
 		Program.Click("random fire (3)", 25);
 		Assert.Equal("pump2", weapon.playing);
@@ -28,8 +29,9 @@ public class PreviewTests {
 	public void ReloadAndRunFadeIntoTheirCycles() {
 		Program.Click("reload");
 		Assert.Equal("reloadCycle", weapon.playing);
+		Program.Click("Aim in & out", 35);
 		Program.Click("run");
-		Assert.Equal("running", weapon.playing);
+		Assert.Equal(("running", 50f), (weapon.playing, Program.preview.camera.fieldOfView));
 	}
 
 	[Fact]
@@ -55,20 +57,21 @@ public class PreviewTests {
 	[Fact]
 	public void SecondAimPressDuringTheAimInTakesTheAimOutBranch() {
 		Program.Click("Aim in & out", 10);
-		Program.Click("Aim in & out", 0);
-		Assert.Equal("aimOut", weapon.playing);
+		Program.Click("Aim in & out", 30);
+		Assert.Equal(("aimOut", "camAimOut"), (weapon.playing, view.playing));
 		Assert.True(Program.preview.zoomIn);
 	}
 
 	[Fact]
 	public void AimShotFromTheHipAimsFirstAndWhenAimedFiresAtOnce() {
+		Program.Click("Aim in & out");
+		Program.Click("Aim shot", 0);
+		Assert.Equal("aimPump", weapon.playing);
+		Program.Click("reload", 0);
 		Program.Click("Aim shot", 60);
 		Assert.Equal("aimIn", weapon.playing);
 		Program.Click("", 30);
 		Assert.Equal(("aimPump", 30f), (weapon.playing, Program.preview.camera.fieldOfView));
-		Program.Click("reload", 0);
-		Program.Click("Aim shot", 0);
-		Assert.Equal("aimPump", weapon.playing);
 	}
 
 	[Fact]
